@@ -249,9 +249,9 @@ public class GameController : MonoBehaviour
             {
                 sfx.playMCCountDown();
             }
-            // A value above 60 is shown as minutes and seconds, with the minutes padded by a
-            // literal "0". Example: 75 becomes "01:15". 60 itself falls through to "00:60".
-            if (iPlayTime > 60)
+            // A value of 60 or more is shown as minutes and seconds, with the minutes padded by a
+            // literal "0". Example: 75 becomes "01:15".
+            if (iPlayTime >= 60)
             {
                 int tmpMinute = (iPlayTime / 60);
                 int tmpSecond = (iPlayTime - tmpMinute * 60);
@@ -1057,8 +1057,7 @@ public class GameController : MonoBehaviour
             arrIBetValue[i] = 0;
             arrTxtMoneyBet[i].GetComponent<Text>().text = FormatMoney(arrIBetValue[i]);
         }
-        // This shows the table value before the reset on the previous line takes effect.
-        txtTotalMoney.GetComponent<Text>().text = FormatMoney(iTotalMoneyInTable);
+        txtTotalMoney.GetComponent<Text>().text = FormatMoney(iTotalMoney);
         MoneyFlyingBackToTable();
         // Table money is restored from the total, not from the slots. This holds because stakes
         // and table money always add up to iTotalMoney.
