@@ -1,0 +1,5 @@
+public class Category
+{
+    public int Id { get; set; }
+    public string Name { get; set; }
+}
