@@ -23,7 +23,7 @@ namespace UnityEngine
             {
                 copy.Add((Component)c.MemberwiseClone());
             }
-            foreach (Transform child in original.transform.children.ToList())
+            foreach (Transform child in original.transform.children)
             {
                 Instantiate(child.gameObject, copy.transform);
             }
@@ -33,7 +33,7 @@ namespace UnityEngine
 
         public static void Destroy(Object obj)
         {
-            GameObject g = obj as GameObject ?? ((Component)obj).gameObject;
+            GameObject g = (GameObject)obj;
             g.transform.SetParent(null);
             Engine.Remove(g);
         }
