@@ -1089,7 +1089,7 @@ public class GameController : MonoBehaviour
             }
 
             Transform ac = allMoney.transform.GetChild(currentMoneyIndex).GetChild(currentMoneyInRowIndex);
-            if (ac.gameObject.tag == "FLYINGDONE")
+            if (ac.gameObject.tag == "FLYINGDONE" || ac.gameObject.tag == "HASFLIED")
             {
                 ac.gameObject.tag = "NORMAL";
                 ac.gameObject.SetActive(true);

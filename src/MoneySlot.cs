@@ -16,6 +16,13 @@ public class MoneySlot : MonoBehaviour
         numberMoney++;
         LeanTween.scale(money.gameObject, new Vector3(0, 0, 0), 0.3f).setOnComplete(() =>
         {
+            if (!money.CompareTag("HASFLIED"))
+            {
+                // A reset brought the chip back to the table while it flew.
+                money.localScale = new Vector3(1, 1, 1);
+                onFlyingDone = null;
+                return;
+            }
             money.tag = "FLYINGDONE";
             money.gameObject.SetActive(false);
             Action<int> flyingDone = onFlyingDone;

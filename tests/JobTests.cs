@@ -107,6 +107,9 @@ public class JobTests : Player
         Click("ResetMoney");
         Assert.All(Enumerable.Range(0, 4), i => Assert.Equal("$0", Text("txtMoneyBet" + i)));
         Assert.Equal("$1,000,000", Text("txtTotalMoney"));
+        Click("Add2");
+        Click("ResetMoney");
+        scene.Wait(0.5f);
         BetAllAndStop(Right);
         Assert.Equal("$1,000,000", Text("txtMoneyBet" + Right));
     }
