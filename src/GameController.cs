@@ -531,38 +531,38 @@ public class GameController : MonoBehaviour
     {
         // Difficulty level grows with the question. Questions 1–2 use 1, 3–4 use 2, 5–6 use 3, 7
         // uses 4 and 8 uses 5.
-        int get_question = 1;
+        int level = 1;
         switch (iCurrentQuestion)
         {
             case 1:
             case 2:
-                get_question = 1;
+                level = 1;
                 break;
 
             case 3:
             case 4:
-                get_question = 2;
+                level = 2;
                 break;
 
             case 5:
             case 6:
-                get_question = 3;
+                level = 3;
                 break;
 
             case 7:
-                get_question = 4;
+                level = 4;
                 break;
 
             case 8:
-                get_question = 5;
+                level = 5;
                 break;
 
             default:
-                get_question = 1;
+                level = 1;
                 break;
         }
 
-        Question q = ds.GetQuestionByCategory(chosenCategory.Id, get_question);
+        Question q = ds.GetQuestionByCategory(chosenCategory.Id, level);
         this.textQuestion.gameObject.SetActive(true);
         this.textQuestion.GetComponent<Text>().text = string.Empty + q.Content;
         IEnumerable<Answer> answerList = ds.GetAnswerList(q.Id);
@@ -1132,11 +1132,12 @@ public class GameController : MonoBehaviour
         // The right answer is taken out of the candidates, so the revealed option is always a
         // wrong one.
         listFalse.Remove(iCurrentRightAnswerID);
-        int nu = arrNumberAnser[iCurrentQuestion - 1];
+        int numberAnswer = arrNumberAnser[iCurrentQuestion - 1];
         // The int overload of Random.Range excludes its upper bound, so this picks from the first
-        // nu - 1 wrong options. With 3 options shown it picks index 0 or 1 only, which keeps the
-        // hidden fourth slot out of the pick unless the right answer sits among the first three.
-        int selectNumber = Random.Range(0, nu - 1);
+        // numberAnswer - 1 wrong options. With 3 options shown it picks index 0 or 1 only, which
+        // keeps the hidden fourth slot out of the pick unless the right answer sits among the first
+        // three.
+        int selectNumber = Random.Range(0, numberAnswer - 1);
         int selectGet = listFalse[selectNumber];
         string result = string.Empty;
         if (selectGet == 0)
